@@ -5,6 +5,7 @@ public class heromove : MonoBehaviour
 {
     public float speed = 1.0f;
     private Rigidbody2D rb;
+    private bool used;
     public string trait;
     public Sprite[] trait_sprite;
     // Start is called before the first frame update
@@ -21,6 +22,8 @@ public class heromove : MonoBehaviour
     //destroy the hero
     void OnCollisionEnter2D(Collision2D other){
         // A solid collision removes the hero and frees one slot under the cap of five.
+        if (used) return;
+        used = true;
         Destroy(gameObject);
         staticScript.amount--;
     }
@@ -29,6 +32,8 @@ public class heromove : MonoBehaviour
     //destroy that one too and score plus 1, otherwise speed up
     void OnTriggerEnter2D(Collider2D collision) {
         // The hero is always used up on a trigger contact, whether it wins or loses.
+        if (used) return;
+        used = true;
         Destroy(gameObject);
         staticScript.amount--;
         // Compares tags, so both objects must carry one of the four trait tags.

@@ -76,6 +76,7 @@ public class GameTests
         NoMoreEnemies();
         Program.Run("wait 1");
         var enemy = All<enemymove>().Single();
+        MonoBehaviour.Instantiate(enemy);
         var trait = Array.IndexOf(staticScript.all_trait, enemy.tag);
         var thetime = staticScript.thetime;
         Program.Run(new[] { "right", "down", "left", "up" }[win ? (trait + 3) % 4 : trait]);
