@@ -11,7 +11,7 @@ public class controllerScript : MonoBehaviour
 
     private void spawn(int trait) {
         if (staticScript.amount < 5) {
-            GameObject hero = Instantiate(heroPrefab) as GameObject;
+            GameObject hero = Instantiate(heroPrefab);
             hero.transform.position = transform.position;
             // Resetting the timer only on a real spawn means a press at the cap leaves the
             // cooldown untouched.

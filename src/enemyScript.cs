@@ -13,7 +13,7 @@ public class enemyScript : MonoBehaviour
         StartCoroutine(enemywave());
     }
     private void spawn(){
-        GameObject enemy = Instantiate(enemyPrefab) as GameObject;
+        GameObject enemy = Instantiate(enemyPrefab);
         enemy.transform.position = transform.position;
         // Each spawn adds 0.1 to the shared speed bonus, so later enemies move faster.
         thetime += 0.1f;
@@ -21,9 +21,9 @@ public class enemyScript : MonoBehaviour
     }
     IEnumerator enemywave() {
         while (!lose) {
-            // The int cast gives a whole-second wait of 1 to 4; the upper bound 5 is never
+            // Integer bounds give a whole-second wait of 1 to 4; the upper bound 5 is never
             // reached.
-            yield return new WaitForSeconds((int)Random.Range(1,5));
+            yield return new WaitForSeconds(Random.Range(1,5));
             spawn();
         }
     }
