@@ -1,7 +1,6 @@
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
-using static toplay;
 using static staticScript;
 
 public class enemyScript : MonoBehaviour

@@ -1,5 +1,4 @@
 using UnityEngine;
-using static staticScript;
 
 public class pauseScript : MonoBehaviour
 {
